@@ -89,6 +89,7 @@ namespace ETDSimpleUI.Component.FunctionBlock.Item
                 p = (MainForm)this.Parent.Parent;
                 PopupMenuWIN8.formMain = p;
                 PopupMenuWIN8.Invalidate();
+                PopupMenuWIN8.ShowDialog(p);
                 currentLabel.Text = PopupMenuWIN8.ReturnText;
 
                 if (FunctionItem_ComboBox_NCombo.langui_current == "Arabic (Saudi Arabia)" || FunctionItem_ComboBox_NCombo.langui_current == "Hebrew (Israel)")
@@ -131,6 +132,7 @@ namespace ETDSimpleUI.Component.FunctionBlock.Item
                 PopupMenu.formMain = p;
                 PopupMenu.Invalidate();
                 this.Invalidate();
+                PopupMenu.ShowDialog(p);
                 currentLabel.Text = PopupMenu.ReturnText;
 
                 if (FunctionItem_ComboBox_NCombo.langui_current == "Arabic (Saudi Arabia)" || FunctionItem_ComboBox_NCombo.langui_current == "Hebrew (Israel)")
