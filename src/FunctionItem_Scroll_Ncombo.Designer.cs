@@ -171,6 +171,8 @@ namespace ETDSimpleUI.Component.FunctionBlock.Item
                 }
             
             }
+            MouseHook.Enabled = false;
+            MouseHook.GlobalMouseDown -= new EventHandler<MouseHook.MouseEventArgs>(HookManager_MouseDown);
            
         }
         private void HookManager_MouseDown(object sender, MouseHook.MouseEventArgs e)
