@@ -73,7 +73,7 @@ namespace ETDSimpleUI.Component.FunctionBlock.Item
         #endregion
         void btnComboBox_Click(object sender, EventArgs e)
         {
-            MouseHook.GlobalMouseDown += new EventHandler<MouseHook.MouseEventArgs>(HookManager_MouseDown);
+            MouseHook.GlobalMouseDown += new EventHandler<MouseHook.MouseEventArgs>(MouseHook_GlobalMouseDown);
             MouseHook.Enabled = true;
             Label currentLabel = (Label)sender;
             Point AbsoluteLocation = currentLabel.PointToScreen(currentLabel.Location);
@@ -172,10 +172,10 @@ namespace ETDSimpleUI.Component.FunctionBlock.Item
             
             }
             MouseHook.Enabled = false;
-            MouseHook.GlobalMouseDown -= new EventHandler<MouseHook.MouseEventArgs>(HookManager_MouseDown);
+            MouseHook.GlobalMouseDown -= new EventHandler<MouseHook.MouseEventArgs>(MouseHook_GlobalMouseDown);
            
         }
-        private void HookManager_MouseDown(object sender, MouseHook.MouseEventArgs e)
+        private void MouseHook_GlobalMouseDown(object sender, MouseHook.MouseEventArgs e)
         {
             MainForm p = (MainForm)this.Parent.Parent;
             if (e.X >= p.Location.X)
@@ -198,7 +198,7 @@ namespace ETDSimpleUI.Component.FunctionBlock.Item
                                         PopupMenu.Close();
                                 }
                                 MouseHook.Enabled = false;
-                                MouseHook.GlobalMouseDown -= new EventHandler<MouseHook.MouseEventArgs>(HookManager_MouseDown);
+                                MouseHook.GlobalMouseDown -= new EventHandler<MouseHook.MouseEventArgs>(MouseHook_GlobalMouseDown);
                             }
                         }
                     }
