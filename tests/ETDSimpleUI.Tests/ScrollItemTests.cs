@@ -17,13 +17,13 @@ using Xunit;
 
 namespace ETDSimpleUI.Tests
 {
-    public class JobTests : IDisposable
+    public class ScrollItemTests : IDisposable
     {
         const string UserKey = @"Software\ETDSimpleUI";
         readonly CultureInfo culture = Thread.CurrentThread.CurrentUICulture;
         MainForm form;
 
-        public JobTests()
+        public ScrollItemTests()
         {
             Registry.CurrentUser.DeleteSubKeyTree(UserKey, false);
             SetWindowsVersion(null);
